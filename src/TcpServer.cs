@@ -28,6 +28,28 @@ namespace KPA1500_Remote
 		}
 	}
 
+	public class DataAvailableEventArgs
+	{
+		private TcpServerClient _client;
+		private NetworkReader _stream;
+
+		public DataAvailableEventArgs(TcpServerClient client, NetworkReader stream)
+		{
+			_client = client;
+			_stream = stream;
+		}
+
+		public TcpServerClient TcpServerClient
+		{
+			get { return _client; }
+		}
+
+		public NetworkReader Stream
+		{
+			get { return _stream; }
+		}
+	}
+
 	class TcpServer
 	{
 		#region Fields
@@ -302,6 +324,9 @@ namespace KPA1500_Remote
 					if (keepRunning)
 						keepRunning = isRunning;
 				}
+
+				// close the connection, so the client sees the server or its own link go
+				client.TcpClient.Close();
 
 				// remove the client from the connected clients list
 				lock (_clientsLock)
