@@ -169,7 +169,7 @@ namespace KPA1500_Remote
 							try
 							{
 								byte[] nullbuffer = new byte[] { 10 };
-								this.GetStream().BeginWrite(nullbuffer, 0, nullbuffer.Length, null, this);
+								this.GetStream().Write(nullbuffer, 0, nullbuffer.Length);
 								Console.WriteLine("Client sending heartbeat");
 							}
 							catch (Exception)

@@ -1414,11 +1414,11 @@ namespace KPA1500_Remote
 
                     if (_amp != null)
                     {
-                        _amp.SetButton("OPER", RCF.Numeric.FromBool(!radioButtonOperate.Checked));
+                        _amp.SetButton("OPER", RCF.Numeric.FromBool(radioButtonStandby.Checked));
                     }
                     else if (_ampClient != null)
                     {
-                        _ampClient.SetButton("OPER", RCF.Numeric.FromBool(!radioButtonOperate.Checked));
+                        _ampClient.SetButton("OPER", RCF.Numeric.FromBool(radioButtonStandby.Checked));
                     }
                 }
                 else
@@ -1622,11 +1622,11 @@ namespace KPA1500_Remote
 
                     if (_amp != null)
                     {
-                        _amp.SetButton("STBY", RCF.Numeric.FromBool(!radioButtonStandby.Checked));
+                        _amp.SetButton("STBY", RCF.Numeric.FromBool(radioButtonOperate.Checked));
                     }
                     else if (_ampClient != null)
                     {
-                        _ampClient.SetButton("STBY", RCF.Numeric.FromBool(!radioButtonStandby.Checked));
+                        _ampClient.SetButton("STBY", RCF.Numeric.FromBool(radioButtonOperate.Checked));
                     }
 
                 }

@@ -335,8 +335,9 @@ namespace KPA1500_Remote
 						_clients.Remove(client);
 				}
 
-				// call the OnUserOut subscribers
-				OnUserOut(client);
+				// call the OnUserOut subscribers; a stopping server's own teardown is no user leaving
+				if (isRunning)
+					OnUserOut(client);
 			}
 		}
 

@@ -1,0 +1,105 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using KPA1500_Remote;
+using Xunit;
+
+namespace KPA1500_Remote.Tests
+{
+    public class DisplayTests
+    {
+        private static bool Shows(MainForm form, string label, string text, string bar, int value)
+        {
+            return Harness.WaitFor(() => Harness.Find<Label>(form, label).Text == text && Harness.Find<ProgressBar>(form, bar).Value == value);
+        }
+
+        [Fact]
+        public void ReadingsReachTheLabelsAndBars()
+        {
+            using (Harness h = new Harness())
+            {
+                MainForm form = h.Host();
+                h.Set("^ON1;^WS1600 018;^VI535 012;^TM101;");
+                Assert.True(Shows(form, "labelAmpPower", "Power: 1600 W", "progressBarAmpPower", 1600));
+                Assert.True(Shows(form, "labelAmpSWR", "SWR: 1.8 : 1", "progressBarAmpSWR", 18));
+                Assert.True(Shows(form, "labelAmpCurrent", "Current: 12 A", "progressBarAmpCurrent", 12));
+                Assert.True(Shows(form, "labelAmpVoltage", "Voltage: 53.5 V", "progressBarAmpVoltage", 535));
+                Assert.True(Shows(form, "labelAmpTemp", "Temp: 101 C", "progressBarAmpTemp", 101));
+
+                // no RF, a 1.0:1 SWR drawn as 3, power past the scale, one-digit volts, no current
+                h.Set("^WS000 000;^VI5 000;");
+                Assert.True(Shows(form, "labelAmpPower", "Power: 0 W", "progressBarAmpPower", 0));
+                Assert.True(Shows(form, "labelAmpSWR", "SWR: NO RF", "progressBarAmpSWR", 0));
+                Assert.True(Shows(form, "labelAmpVoltage", "Voltage: 0.5 V", "progressBarAmpVoltage", 5));
+                Assert.True(Shows(form, "labelAmpCurrent", "Current: 0", "progressBarAmpCurrent", 0));
+                h.Set("^WS2100 010;");
+                Assert.True(Shows(form, "labelAmpPower", "Power: 2100 W", "progressBarAmpPower", 2000));
+                Assert.True(Shows(form, "labelAmpSWR", "SWR: 1.0 : 1", "progressBarAmpSWR", 3));
+            }
+        }
+
+        [Fact]
+        public void StatesReachTheButtonsBandFanAndStatusStrip()
+        {
+            using (Harness h = new Harness())
+            {
+                MainForm form = h.Host();
+                h.Set("^ON1;^OS1;^AN2;^AI0;^TP1;^BN09;^FC3;^ADSWR;^FS2;");
+                Assert.True(Harness.WaitFor(() => Harness.Find<ComboBox>(form, "comboBoxAmpBand").Text == "10m"));
+                Assert.True(Harness.WaitFor(() => Harness.Find<CheckBox>(form, "checkBoxAmpOperate").Text == "Standby"));
+                Assert.True(Harness.Find<CheckBox>(form, "checkBoxPWR").Checked);
+                Assert.True(Harness.Find<RadioButton>(form, "radioButtonOperate").Checked);
+                Assert.False(Harness.Find<RadioButton>(form, "radioButtonStandby").Checked);
+                Assert.True(Harness.Find<RadioButton>(form, "radioButtonAnt2").Checked);
+                Assert.False(Harness.Find<RadioButton>(form, "radioButtonAnt1").Checked);
+                Assert.False(Harness.Find<CheckBox>(form, "checkBoxATU").Checked);
+                Assert.True(Harness.Find<CheckBox>(form, "checkBoxATUByp").Checked);
+                Assert.True(Harness.Find<CheckBox>(form, "checkBoxTune").Checked);
+                Assert.Equal(3, Harness.Find<TrackBar>(form, "trackBarAmpFanSpeed").Value);
+                Assert.Equal("Min Fan: 3", Harness.Find<Label>(form, "labelAmpFanSpeed").Text);
+                Assert.True(Harness.WaitFor(() => Harness.Status(form, "toolStripStatusLabelFanSpeed").Text == "2"));
+                Assert.Equal("SWR", Harness.Status(form, "toolStripStatusLabelAttReason").Text);
+                Assert.Equal("1000W", Harness.Status(form, "toolStripStatusLabelMaxPwr").Text);
+
+                // the amplifier's own band is shown, not sent back to it
+                Assert.False(Harness.WaitFor(() => h.Sets("^BN") > 1, 500));
+
+                h.Set("^FC0;^OS0;");
+                Assert.True(Harness.WaitFor(() => Harness.Find<Label>(form, "labelAmpFanSpeed").Text == "Min Fan: Auto"));
+                Assert.True(Harness.WaitFor(() => Harness.Find<CheckBox>(form, "checkBoxAmpOperate").Text == "Operate"));
+                Assert.True(Harness.Find<RadioButton>(form, "radioButtonStandby").Checked);
+            }
+        }
+
+        [Fact]
+        public void FaultsShowTheirTextAndColourAndHardAndSoftOnesBlink()
+        {
+            using (Harness h = new Harness())
+            {
+                MainForm form = h.Host();
+                TextBox faults = Harness.Find<TextBox>(form, "textBoxAmpFaults");
+                Assert.Equal(Color.LightSalmon, faults.BackColor);
+
+                h.Set("^ON1;");
+                Assert.True(Harness.WaitFor(() => faults.Text == "AMP ON" && faults.BackColor == Color.LightGreen));
+
+                h.Set("^FL60;");
+                Assert.True(Harness.WaitFor(() => faults.Text == "PA Overcurrent "));
+                Assert.True(Harness.WaitFor(() => faults.BackColor == Color.Red));
+                Assert.True(Harness.WaitFor(() => faults.BackColor == SystemColors.Control));
+
+                h.Set("^FL12;");
+                Assert.True(Harness.WaitFor(() => faults.Text == "High Reflected Power "));
+                Assert.True(Harness.WaitFor(() => faults.BackColor == Color.Yellow));
+                Assert.True(Harness.WaitFor(() => faults.BackColor == SystemColors.Control));
+
+                // an unknown code counts as hard; powering off stops the blinking
+                h.Set("^FL77;");
+                Assert.True(Harness.WaitFor(() => faults.Text == "Fault 77 " && faults.BackColor == Color.Red));
+                h.Set("^ON0;");
+                Assert.True(Harness.WaitFor(() => faults.Text == "AMP OFF" && faults.BackColor == Color.LightSalmon));
+                Assert.False(Harness.WaitFor(() => faults.BackColor != Color.LightSalmon, 1200));
+            }
+        }
+    }
+}
