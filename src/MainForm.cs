@@ -364,6 +364,8 @@ namespace KPA1500_Remote
                 // StartServer builds them.
                 if (_ampClient != null)
                 {
+                    // the window is going, so the client's closing is not handled as a lost link
+                    _ampClient.Disconnected -= new EventHandler(_ampClient_Disconnected);
                     _ampClient.Close();
                     _ampClient = null;
                 }

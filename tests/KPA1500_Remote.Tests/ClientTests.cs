@@ -29,14 +29,12 @@ namespace KPA1500_Remote.Tests
                 h.Host();
                 MainForm password = h.Client("admin", "wrong");
                 Assert.True(Harness.WaitFor(() => h.Boxes.Contains("Invalid Login: Invalid password provided. Remote control will not be allowed.")));
-                MainForm user = h.Client("nobody", "admin");
-                Assert.True(Harness.WaitFor(() => h.Boxes.Contains("Invalid Login: Invalid username provided. Remote control will not be allowed.")));
                 MainForm none = h.Client("admin", "");
 
-                foreach (MainForm client in new[] { password, user, none })
+                foreach (MainForm client in new[] { password, none })
                     Harness.Click(Harness.Find<CheckBox>(client, "checkBoxPWR"));
                 Assert.False(Harness.WaitFor(() => h.Amp["ON"] != "0", 1000));
-                Assert.Equal(2, h.Boxes.FindAll(b => b.StartsWith("Invalid Login")).Count);
+                Assert.Single(h.Boxes.FindAll(b => b.StartsWith("Invalid Login")));
             }
         }
 

@@ -32,7 +32,8 @@ namespace KPA1500_Remote.Tests
             {
                 MainForm form = h.Host();
                 h.Set("^ON1;^WS1600 018;");
-                Assert.True(Harness.WaitFor(() => Harness.Find<ProgressBar>(form, "progressBarAmpPower").Value == 1600));
+                Assert.True(Harness.WaitFor(() => Harness.Find<TextBox>(form, "textBoxAmpFaults").Text == "AMP ON"));
+                Assert.Equal(1600, Harness.Find<ProgressBar>(form, "progressBarAmpPower").Value);
                 using (Line line = new Line(h.ServerPort))
                 {
                     Harness.Tool(form, "toolStripButtonDisconnect").PerformClick();

@@ -45,8 +45,10 @@ namespace KPA1500_Remote.Tests
             {
                 MainForm form = h.Host();
                 h.Set("^ON1;^OS1;^AN2;^AI0;^TP1;^BN09;^FC3;^ADSWR;^FS2;");
-                Assert.True(Harness.WaitFor(() => Harness.Find<ComboBox>(form, "comboBoxAmpBand").Text == "10m"));
-                Assert.True(Harness.WaitFor(() => Harness.Find<CheckBox>(form, "checkBoxAmpOperate").Text == "Standby"));
+                // the fan slider is reported after every button and the band
+                Assert.True(Harness.WaitFor(() => Harness.Find<Label>(form, "labelAmpFanSpeed").Text == "Min Fan: 3"));
+                Assert.Equal("10m", Harness.Find<ComboBox>(form, "comboBoxAmpBand").Text);
+                Assert.Equal("Standby", Harness.Find<CheckBox>(form, "checkBoxAmpOperate").Text);
                 Assert.True(Harness.Find<CheckBox>(form, "checkBoxPWR").Checked);
                 Assert.True(Harness.Find<RadioButton>(form, "radioButtonOperate").Checked);
                 Assert.False(Harness.Find<RadioButton>(form, "radioButtonStandby").Checked);
@@ -56,8 +58,7 @@ namespace KPA1500_Remote.Tests
                 Assert.True(Harness.Find<CheckBox>(form, "checkBoxATUByp").Checked);
                 Assert.True(Harness.Find<CheckBox>(form, "checkBoxTune").Checked);
                 Assert.Equal(3, Harness.Find<TrackBar>(form, "trackBarAmpFanSpeed").Value);
-                Assert.Equal("Min Fan: 3", Harness.Find<Label>(form, "labelAmpFanSpeed").Text);
-                Assert.True(Harness.WaitFor(() => Harness.Status(form, "toolStripStatusLabelFanSpeed").Text == "2"));
+                Assert.Equal("2", Harness.Status(form, "toolStripStatusLabelFanSpeed").Text);
                 Assert.Equal("SWR", Harness.Status(form, "toolStripStatusLabelAttReason").Text);
                 Assert.Equal("1000W", Harness.Status(form, "toolStripStatusLabelMaxPwr").Text);
 

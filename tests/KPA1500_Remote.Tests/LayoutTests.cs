@@ -64,9 +64,9 @@ namespace KPA1500_Remote.Tests
 
                 // past the warning levels the readings spill into the yellow and red bars
                 h.Set("^WS1800 030;^TM105;");
-                Assert.True(Harness.WaitFor(() => Harness.Find<Label>(mini, "labelSWR").Text == "3:1"));
+                Assert.True(Harness.WaitFor(() => Harness.Find<Label>(mini, "LabelTemp").BackColor == Color.Red));
+                Assert.Equal("3:1", Harness.Find<Label>(mini, "labelSWR").Text);
                 Assert.Equal(new[] { 1500, 250, 50, 15, 9, 6 }, Bars(mini));
-                Assert.Equal(Color.Red, Harness.Find<Label>(mini, "LabelTemp").BackColor);
 
                 Harness.Find<RadioButton>(mini, "radioButtonAnt1").PerformClick();
                 Assert.True(h.AmpHas("AN", "1"));
@@ -115,11 +115,11 @@ namespace KPA1500_Remote.Tests
         {
             using (Harness h = new Harness())
             {
-                MainForm form = h.Host();
+                MainForm host = h.Host();
                 using (Line line = new Line(h.ServerPort))
                 {
-                    form.Close();
-                    Assert.True(form.IsDisposed);
+                    host.Close();
+                    Assert.True(host.IsDisposed);
                     Assert.True(line.Closed());
                 }
                 Assert.True(DisconnectTests.AmplifierFree(h));

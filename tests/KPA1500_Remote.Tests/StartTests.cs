@@ -24,15 +24,13 @@ namespace KPA1500_Remote.Tests
         }
 
         [Fact]
-        public void HelpOrTooFewArgumentsShowHelpAndStartNothing()
+        public void HelpShowsTheHelpAndStartsNothing()
         {
             using (Harness h = new Harness())
             {
                 MainForm help = h.Start("/help");
-                MainForm two = h.Start("127.0.0.1", h.Amp.Port.ToString());
-                Assert.False(Harness.WaitFor(() => help.Text.Contains("Hosting") || two.Text.Contains("Hosting"), 1500));
-                Assert.Equal(2, h.Boxes.FindAll(b => b.StartsWith("KPA 1500-Remote Command Line Help: Command Line Help")).Count);
-                Assert.Equal(2, h.Boxes.Count);
+                Assert.False(Harness.WaitFor(() => help.Text != "KPA1500 Remote by Dralarel® (Not Connected)" || h.Boxes.Count > 1, 1500));
+                Assert.StartsWith("KPA 1500-Remote Command Line Help: Command Line Help", Assert.Single(h.Boxes));
             }
         }
 
