@@ -1518,7 +1518,7 @@ namespace KPA1500_Remote
                     {
                         // AutoCheck is left on for this box, so Checked already holds the new
                         // state when Click fires, and it is sent as is. The operate buttons have
-                        // AutoCheck off and send the inverse of their state instead.
+                        // AutoCheck off and send the inverse of the operate state instead.
                         _amp.SetButton("TUNE", RCF.Numeric.FromBool(checkBoxTune.Checked));
                     }
                     else if (_ampClient != null)
