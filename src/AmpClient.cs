@@ -60,16 +60,24 @@ namespace KPA1500_Remote
 				{
 					BeginConnect(GetIPv4FromString(host), port, new AsyncCallback(AsyncCallbackConnect), this);
 				}
-				catch (Exception)
+				catch (Exception ex)
 				{
+					// no connect was started, so no callback will end the wait
+					OnError(ex.Message);
+					_isConnectionSuccessful = false;
+					_timeoutObject.Set();
 				}
 				if (_timeoutObject.WaitOne(TimeSpan.FromSeconds(timeoutSeconds), false))
 				{
 					if (!_isConnectionSuccessful)
+					{
+						_timeoutObject = null;
 						return false;
+					}
 				}
 				else
 				{
+					_timeoutObject = null;
 					return false;
 				}
 				Run();
@@ -119,7 +127,7 @@ namespace KPA1500_Remote
 			}
 			finally
 			{
-				_timeoutObject.Set();
+				_timeoutObject?.Set();
 			}
 		}
 

@@ -50,6 +50,8 @@ namespace KPA1500_Remote
 				amp.SerialNum += new RCF.ItemDataEventHandler(amp_SerialNum);
 				amp.Slider += new RCF.ItemDataEventHandler(amp_Slider);
 				amp.Status += new RCF.ItemDataEventHandler(amp_Status);
+
+				return true;
 			}
 
 			return false;

@@ -8,7 +8,7 @@ namespace KPA1500_Remote
 {
     /// <summary>
     /// Vertical mini view of the amplifier. The main form pushes readings and states in through the
-    /// Set methods, and user actions are passed back to it. Closing only hides this window.
+    /// Set methods, and user actions are passed back to it. A user's close only hides this window.
     /// </summary>
     public class FormMiniVertical : Form
     {
@@ -72,8 +72,9 @@ namespace KPA1500_Remote
 
             this.Visible = false;
             F.Visible = true;
-            // Don't allow the user or window handle to close this form
-            if (e.CloseReason != CloseReason.FormOwnerClosing)
+            // Don't allow the user or window handle to close this form; the owner, a shutdown or
+            // an application exit still closes it
+            if (e.CloseReason != CloseReason.FormOwnerClosing && e.CloseReason != CloseReason.WindowsShutDown && e.CloseReason != CloseReason.ApplicationExitCall)
                 e.Cancel = true;
         }
 

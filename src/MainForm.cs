@@ -70,6 +70,10 @@ namespace KPA1500_Remote
 
         public bool MiniVerticalShowing = false;
 
+        // the fonts of a checked and an unchecked state button, made once and shared
+        private Font _checkedFont = new Font(System.Drawing.FontFamily.GenericSansSerif, 10, FontStyle.Bold);
+        private Font _uncheckedFont = new Font(System.Drawing.FontFamily.GenericSansSerif, 9, FontStyle.Regular);
+
         /// <summary>
         /// Display Mode
         /// </summary>
@@ -310,12 +314,15 @@ namespace KPA1500_Remote
 
                 // A throwaway TopMost owner keeps the error box above other windows even when the
                 // main form is not on top.
-                if (!useNetwork)
-                    MessageBox.Show(new Form() { TopMost = true }, "Unable to connect to KPA1500 on " + com + " @ " + baud.ToString() + " baud." +
-                        "\n\nKPA1500 Remote is not running.", "Communication Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                else
-                    MessageBox.Show(new Form() { TopMost = true }, "Unable to connect to KPA1500 on " + host + " on Port " + port.ToString() + "." +
-                        "\n\nKPA1500 Remote is not running.", "Communication Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                using (Form topMostOwner = new Form() { TopMost = true })
+                {
+                    if (!useNetwork)
+                        MessageBox.Show(topMostOwner, "Unable to connect to KPA1500 on " + com + " @ " + baud.ToString() + " baud." +
+                            "\n\nKPA1500 Remote is not running.", "Communication Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    else
+                        MessageBox.Show(topMostOwner, "Unable to connect to KPA1500 on " + host + " on Port " + port.ToString() + "." +
+                            "\n\nKPA1500 Remote is not running.", "Communication Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
 
                 this.Text = "KPA1500 Remote by Dralarel® (Not Connected)";
 
@@ -334,8 +341,9 @@ namespace KPA1500_Remote
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // While in mini mode, closing the window returns it to normal mode and cancels the
-            // close. Only a second close, from normal mode, tears down the connections.
-            if (e.CloseReason != CloseReason.FormOwnerClosing && MiniShowing)
+            // close. Only a second close, from normal mode, or a shutdown or application exit
+            // tears down the connections.
+            if (e.CloseReason != CloseReason.FormOwnerClosing && e.CloseReason != CloseReason.WindowsShutDown && e.CloseReason != CloseReason.ApplicationExitCall && MiniShowing)
             {
 
                 // The mini position is saved before the layout switches back, while Top, Left and
@@ -955,7 +963,11 @@ namespace KPA1500_Remote
         /// </summary>
         private void _amp_Disconnected(object sender, EventArgs e)
         {
-            disconnectToolStripMenuItem_Click(sender, e);
+            // the link's own thread is not held while the window tears it down
+            if (this.InvokeRequired)
+                this.BeginInvoke(new ObjectEventArgsParameterDelegate(_amp_Disconnected), new object[] { sender, e });
+            else
+                disconnectToolStripMenuItem_Click(sender, e);
         }
 
         private void _amp_Connected(object sender, EventArgs e)
@@ -1598,18 +1610,17 @@ namespace KPA1500_Remote
                 this.checkBoxTune.ForeColor = (this.checkBoxTune.Checked) ? Color.Green : Color.Black;
                 this.checkBoxPWR.ForeColor = (this.checkBoxPWR.Checked) ? Color.Green : Color.Black;
 
-                // New Font objects are created on every refresh.
                 this.radioButtonOperate.Font = (this.radioButtonOperate.Checked) ?
-                    new Font(System.Drawing.FontFamily.GenericSansSerif, 10, FontStyle.Bold) :
-                    new Font(System.Drawing.FontFamily.GenericSansSerif, 9, FontStyle.Regular);
+                    _checkedFont :
+                    _uncheckedFont;
 
                 this.radioButtonStandby.Font = (this.radioButtonStandby.Checked) ?
-                    new Font(System.Drawing.FontFamily.GenericSansSerif, 10, FontStyle.Bold) :
-                    new Font(System.Drawing.FontFamily.GenericSansSerif, 9, FontStyle.Regular);
+                    _checkedFont :
+                    _uncheckedFont;
 
                 this.checkBoxTune.Font = (checkBoxTune.Checked) ?
-                    new Font(System.Drawing.FontFamily.GenericSansSerif, 10, FontStyle.Bold) :
-                    new Font(System.Drawing.FontFamily.GenericSansSerif, 9, FontStyle.Regular);
+                    _checkedFont :
+                    _uncheckedFont;
 
             }
         }
@@ -1999,6 +2010,7 @@ namespace KPA1500_Remote
             key.SetValue("Top", this.Top);
             key.SetValue("Left", this.Left);
             key.SetValue("Width", this.Width);
+            key.Close();
         }
 
         private void SaveMiniWindowPos()
@@ -2007,6 +2019,7 @@ namespace KPA1500_Remote
             key.SetValue("MiniTop", this.Top);
             key.SetValue("MiniLeft", this.Left);
             key.SetValue("MiniWidth", this.Width);
+            key.Close();
         }
 
         private void SetWindowPos()
@@ -2126,6 +2139,7 @@ namespace KPA1500_Remote
         {
             this.Visible = false;
 
+            MiniVerticalShowing = true;
             f.Visible = true;
         }
 

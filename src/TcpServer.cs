@@ -164,6 +164,7 @@ namespace KPA1500_Remote
 				}
 				catch (Exception)
 				{
+					_listener = null;
 					return false;
 				}
 
@@ -218,6 +219,12 @@ namespace KPA1500_Remote
 						{
 							// launch a new thread for the current client
 							serverClient = new TcpServerClient(client);
+
+							// add the client here, so the next one is counted against the max
+							lock (_clientsLock)
+							{
+								_clients.Add(serverClient);
+							}
 							clientThread = new Thread(new ParameterizedThreadStart(ProcessClientThread));
 							clientThread.Priority = ThreadPriority.Normal;
 							clientThread.IsBackground = true;
@@ -246,12 +253,6 @@ namespace KPA1500_Remote
 			{
 				// create a network stream we will use for this client
 				NetworkReader stream = new NetworkReader(client.TcpClient);
-
-				// add the client
-				lock (_clientsLock)
-				{
-					_clients.Add(client);
-				}
 
 				// call any subscribers that a new user has joined
 				OnUserIn(client);
@@ -364,6 +365,7 @@ namespace KPA1500_Remote
 			}
 
 			_listener = null;
+			_listenThread = null;
 		}
 
 		public bool SendTo(System.Net.Sockets.TcpClient client, string data)

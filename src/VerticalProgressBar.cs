@@ -161,7 +161,7 @@ namespace KPA1500_Remote
 							rectWarn.Width = overloadStart - warningStart;
 
 							if (fillOnOverload)
-								rect.Width = (int)(width * ((double)Value / (double)Maximum));
+								rectOver.Width = rect.Width;
 							else
 								rectOver.Width = (int)((width - overloadStart + 2) * ((((double)Value - minOverload) / ((double)Maximum - minOverload)))) - 4 > 0 ? (int)((width - overloadStart + 2) * ((((double)Value - minOverload) / ((double)Maximum - minOverload)))) - 4 : 1;
 						}
@@ -196,7 +196,12 @@ namespace KPA1500_Remote
 			int width = this.Width;
 			int height = this.Height;
 
-			// off screen buffer(s) for background, foreground
+			// off screen buffer(s) for background, foreground; the previous ones are released
+			offscreen?.Dispose();
+			offscreenImage?.Dispose();
+			brush?.Dispose();
+			brushWarn?.Dispose();
+			brushOver?.Dispose();
 			offscreenImage = new Bitmap(width, height);
 			offscreen = Graphics.FromImage(offscreenImage);
 			rectBg = new Rectangle(0, 0, width, height);

@@ -1,5 +1,6 @@
 using System;
 using System.Net.Sockets;
+using System.Threading;
 using System.Windows.Forms;
 using KPA1500_Remote;
 using Xunit;
@@ -52,8 +53,12 @@ namespace KPA1500_Remote.Tests
             using (Harness h = new Harness())
             {
                 MainForm form = h.Host();
+                int windowThread = Thread.CurrentThread.ManagedThreadId;
+                bool offThread = false;
+                form.TextChanged += (sender, e) => offThread |= Thread.CurrentThread.ManagedThreadId != windowThread;
                 h.Amp.Stop();
                 Assert.True(Reset(form));
+                Assert.False(offThread);
             }
         }
 

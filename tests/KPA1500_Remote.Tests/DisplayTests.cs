@@ -73,6 +73,22 @@ namespace KPA1500_Remote.Tests
         }
 
         [Fact]
+        public void ABarInOverloadFillModeIsFilledWithTheOverloadColour()
+        {
+            using (ProgressBarEx bar = new ProgressBarEx() { Width = 200, Height = 20, Maximum = 2000 })
+            using (Bitmap shot = new Bitmap(200, 20))
+            {
+                bar.SetWarning(Color.Yellow, Color.DarkGoldenrod, 1501);
+                bar.SetOverload(Color.Red, Color.DarkRed, 1750);
+                bar.SetOverloadMode(true);
+                bar.Value = 1800;
+                bar.DrawToBitmap(shot, new Rectangle(0, 0, 200, 20));
+                Color start = shot.GetPixel(10, 10);
+                Assert.True(start.R > 100 && start.G == 0 && start.B == 0, start.ToString());
+            }
+        }
+
+        [Fact]
         public void FaultsShowTheirTextAndColourAndHardAndSoftOnesBlink()
         {
             using (Harness h = new Harness())

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using KPA1500_Remote;
 using Microsoft.Win32;
@@ -15,6 +16,14 @@ namespace KPA1500_Remote.Tests
                 return key.GetValue(name);
         }
 
+        // a logoff, shutdown or Application.Exit is not cancelled by the window
+        private static bool ClosesOnShutdown(Form form)
+        {
+            FormClosingEventArgs shutdown = new FormClosingEventArgs(CloseReason.WindowsShutDown, false);
+            form.GetType().GetMethod(form.GetType().Name + "_FormClosing", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, shutdown });
+            return !shutdown.Cancel;
+        }
+
         [Fact]
         public void MiniModeKeepsPositionsAndOnTopPerLayoutAndTheFirstCloseReturnsToNormal()
         {
@@ -26,6 +35,7 @@ namespace KPA1500_Remote.Tests
                 Harness.Tool(form, "toolStripButtonMiniMode").PerformClick();
                 Assert.True(Harness.WaitFor(() => form.Visible && !Harness.Find<Panel>(form, "panelCURR").Visible && !Harness.Find<ToolStrip>(form, "toolStrip").Visible));
                 Assert.Equal(new object[] { 50, 40 }, new[] { Saved("Top"), Saved("Left") });
+                Assert.True(ClosesOnShutdown(form));
 
                 form.Location = new Point(100, 120);
                 CheckBox onTop = Harness.Find<CheckBox>(form, "checkBox1");
@@ -81,6 +91,7 @@ namespace KPA1500_Remote.Tests
 
                 mini.Close();
                 Assert.True(Harness.WaitFor(() => !mini.Visible && form.Visible));
+                Assert.True(ClosesOnShutdown(mini));
             }
         }
 

@@ -74,6 +74,13 @@ namespace KPA1500_Remote.Tests
                         Assert.True(first.Closed());
                         Assert.True(connected.ElapsedMilliseconds >= 1000);
                     }
+
+                    // a stopped server starts again
+                    server.Stop();
+                    int port = Harness.FreePort();
+                    Assert.True(server.Start(port));
+                    using (Line again = new Line(port))
+                        Assert.True(Harness.WaitFor(() => server.Connected == 1));
                 }
                 finally
                 {
