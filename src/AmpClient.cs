@@ -71,16 +71,19 @@ namespace KPA1500_Remote
 				{
 					if (!_isConnectionSuccessful)
 					{
+						_timeoutObject.Close();
 						_timeoutObject = null;
 						return false;
 					}
 				}
 				else
 				{
+					// timed out: the connect's callback may still set the handle, so it is not closed here
 					_timeoutObject = null;
 					return false;
 				}
 				Run();
+				_timeoutObject.Close();
 				_timeoutObject = null;
 				if (Connected != null)
 					Connected(this, EventArgs.Empty);

@@ -304,9 +304,10 @@ namespace KPA1500_Remote
         /// </summary>
         private void SetWindowPos()
         {
+            RegistryKey reg = null;
             try
             {
-                RegistryKey reg = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\KPA1500");
+                reg = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\KPA1500");
                 int TestPos = (int)reg.GetValue("VertTop");
                 if ((TestPos < SystemInformation.VirtualScreen.Top) || (TestPos > SystemInformation.VirtualScreen.Bottom))
                 {
@@ -328,6 +329,7 @@ namespace KPA1500_Remote
             }
             catch
             {
+                reg?.Close();
                 CenterToScreen();
             }
         }

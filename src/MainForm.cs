@@ -2024,9 +2024,10 @@ namespace KPA1500_Remote
 
         private void SetWindowPos()
         {
+            Microsoft.Win32.RegistryKey key = null;
             try
             {
-                Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\KPA1500");
+                key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\KPA1500");
 
                 // A missing key or value throws on the cast and falls through to the catch, which
                 // centres the window.
@@ -2057,15 +2058,17 @@ namespace KPA1500_Remote
             }
             catch
             {
+                key?.Close();
                 this.CenterToScreen();
             }
         }
 
         private void SetMiniWindowPos()
         {
+            Microsoft.Win32.RegistryKey key = null;
             try
             {
-                Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\KPA1500");
+                key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\KPA1500");
 
                 int miniTop = (int)key.GetValue("MiniTop");
 
@@ -2092,6 +2095,7 @@ namespace KPA1500_Remote
             }
             catch
             {
+                key?.Close();
                 this.CenterToScreen();
             }
         }

@@ -326,7 +326,8 @@ namespace KPA1500_Remote
 						keepRunning = isRunning;
 				}
 
-				// close the connection, so the client sees the server or its own link go
+				// close the stream and the connection, so the client sees the server or its own link go
+				stream.Close();
 				client.TcpClient.Close();
 
 				// remove the client from the connected clients list

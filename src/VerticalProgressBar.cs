@@ -46,6 +46,12 @@ namespace KPA1500_Remote
 			SetStyle(ControlStyles.UserPaint, true);
 		}
 
+		// a bar with the PBS_VERTICAL style (VerticalProgressBar2) is drawn along its height
+		private bool Vertical
+		{
+			get { return (CreateParams.Style & 0x04) != 0; }
+		}
+
 		public void SetOverloadMode(bool fillBar)
 		{
 			fillOnOverload = fillBar;
@@ -93,8 +99,8 @@ namespace KPA1500_Remote
 		{
 			base.OnResize(e);
 
-			int a = this.Width;
-			int b = this.Height;
+			int a = Vertical ? this.Height : this.Width;
+			int b = Vertical ? this.Width : this.Height;
 
 			if (a > 8 && b > 4)
 				InitOffscreenPainting();
@@ -103,8 +109,8 @@ namespace KPA1500_Remote
 		// Paint static content (background)
 		protected override void OnPaintBackground(PaintEventArgs e)
 		{
-			int width = this.Width;
-			int height = this.Height;
+			int width = Vertical ? this.Height : this.Width;
+			int height = Vertical ? this.Width : this.Height;
 
 			if (width > 8 && height > 4)
 			{
@@ -129,7 +135,7 @@ namespace KPA1500_Remote
 		// Paint dynamic content (foreground)
 		protected override void OnPaint(PaintEventArgs e)
 		{
-			int width = this.Width;
+			int width = Vertical ? this.Height : this.Width;
 
 			if (width > 8)
 			{
@@ -186,15 +192,20 @@ namespace KPA1500_Remote
 					}
 				}
 
-				// double-buffering
+				// double-buffering; a vertical bar's image is turned to rise from the bottom
+				if (Vertical)
+				{
+					e.Graphics.TranslateTransform(0, this.Height);
+					e.Graphics.RotateTransform(-90);
+				}
 				e.Graphics.DrawImage(offscreenImage, 0, 0);
 			}
 		}
 
 		private void InitOffscreenPainting()
 		{
-			int width = this.Width;
-			int height = this.Height;
+			int width = Vertical ? this.Height : this.Width;
+			int height = Vertical ? this.Width : this.Height;
 
 			// off screen buffer(s) for background, foreground; the previous ones are released
 			offscreen?.Dispose();

@@ -89,6 +89,19 @@ namespace KPA1500_Remote.Tests
         }
 
         [Fact]
+        public void AVerticalBarFillsFromTheBottomUp()
+        {
+            using (VerticalProgressBar2 bar = new VerticalProgressBar2() { Width = 20, Height = 200, Maximum = 2000, BackColor = Color.Blue, ForeColor = Color.Blue })
+            using (Bitmap shot = new Bitmap(20, 200))
+            {
+                bar.Value = 1000;
+                bar.DrawToBitmap(shot, new Rectangle(0, 0, 20, 200));
+                Assert.Equal(Color.Blue.ToArgb(), shot.GetPixel(10, 190).ToArgb());
+                Assert.NotEqual(Color.Blue.ToArgb(), shot.GetPixel(10, 10).ToArgb());
+            }
+        }
+
+        [Fact]
         public void FaultsShowTheirTextAndColourAndHardAndSoftOnesBlink()
         {
             using (Harness h = new Harness())
