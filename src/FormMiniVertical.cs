@@ -12,7 +12,7 @@ namespace KPA1500_Remote
     /// </summary>
     public class FormMiniVertical : Form
     {
-        private MainForm F;
+        private MainForm _mainForm;
         private VerticalProgressBar.VerticalProgressBar verticalProgressPower2;
         private VerticalProgressBar.VerticalProgressBar verticalProgressBarPower;
         private VerticalProgressBar.VerticalProgressBar verticalProgressPower3;
@@ -50,11 +50,11 @@ namespace KPA1500_Remote
         /// <summary>
         /// The band list starts on its first entry, 160m, until the main form reports a band.
         /// </summary>
-        public FormMiniVertical(MainForm f)
+        public FormMiniVertical(MainForm mainForm)
         {
             InitializeComponent();
 
-            F = f;
+            _mainForm = mainForm;
 
             comboBoxBand.SelectedIndex = 0;
         }
@@ -71,7 +71,7 @@ namespace KPA1500_Remote
             SaveWindowPos();
 
             this.Visible = false;
-            F.Visible = true;
+            _mainForm.Visible = true;
             // Don't allow the user or window handle to close this form; the owner, a shutdown or
             // an application exit still closes it
             if (e.CloseReason != CloseReason.FormOwnerClosing && e.CloseReason != CloseReason.WindowsShutDown && e.CloseReason != CloseReason.ApplicationExitCall)
@@ -340,47 +340,47 @@ namespace KPA1500_Remote
         /// </summary>
         private void radioButtonOper_Click(object sender, EventArgs e)
         {
-            F?.radioButtonOperate_Clicked(sender, e);
+            _mainForm?.radioButtonOperate_Clicked(sender, e);
         }
 
         private void radioButtonStby_Click(object sender, EventArgs e)
         {
-            F?.radioButtonStandby_Clicked(sender, e);
+            _mainForm?.radioButtonStandby_Clicked(sender, e);
         }
 
         private void radioButtonAnt1_Click(object sender, EventArgs e)
         {
-            F?.radioButtonAnt1_Click(sender, e);
+            _mainForm?.radioButtonAnt1_Click(sender, e);
         }
 
         private void radioButtonAnt2_Click(object sender, EventArgs e)
         {
-            F?.radioButtonAnt2_Click(sender, e);
+            _mainForm?.radioButtonAnt2_Click(sender, e);
         }
 
         private void checkBoxAtuIn_Click(object sender, EventArgs e)
         {
-            F?.SetAtu(checkBoxAtuIn.Checked);
+            _mainForm?.SetAtu(checkBoxAtuIn.Checked);
         }
 
         private void checkBoxAtuByp_Click(object sender, EventArgs e)
         {
-            F?.SetBYP(checkBoxAtuByp.Checked);
+            _mainForm?.SetBYP(checkBoxAtuByp.Checked);
         }
 
         private void checkBoxTune_Click(object sender, EventArgs e)
         {
-            F?.SetTune(checkBoxTune.Checked);
+            _mainForm?.SetTune(checkBoxTune.Checked);
         }
 
         private void checkBoxTune_CheckedChanged(object sender, EventArgs e)
         {
-            F?.SetTune(checkBoxTune.Checked);
+            _mainForm?.SetTune(checkBoxTune.Checked);
         }
 
         private void checkBoxTune_Click_1(object sender, EventArgs e)
         {
-            F.SetTune(checkBoxTune.Checked);
+            _mainForm.SetTune(checkBoxTune.Checked);
         }
 
         /// <summary>
@@ -391,19 +391,19 @@ namespace KPA1500_Remote
         {
             try
             {
-                F.SetBandDropDown(comboBoxBand.SelectedItem.ToString());
+                _mainForm.SetBandDropDown(comboBoxBand.SelectedItem.ToString());
             }
             catch { }
         }
 
         private void checkBoxPwr_CheckedChanged(object sender, EventArgs e)
         {
-            F.checkBoxPWR_CheckedChanged(sender, e);
+            _mainForm.checkBoxPWR_CheckedChanged(sender, e);
         }
 
         private void button1_Click(object sender, EventArgs e)
         {
-            F?.buttonAmpClearFaults_Click(sender, e);
+            _mainForm?.buttonAmpClearFaults_Click(sender, e);
         }
 
         /// <summary>
@@ -441,12 +441,12 @@ namespace KPA1500_Remote
 
         private void button2_Click(object sender, EventArgs e)
         {
-            F?.button1_Click(sender, e);
+            _mainForm?.button1_Click(sender, e);
         }
 
         private void button3_Click(object sender, EventArgs e)
         {
-            F?.button2_Click(sender, e);
+            _mainForm?.button2_Click(sender, e);
         }
 
         protected override void Dispose(bool disposing)

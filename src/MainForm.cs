@@ -671,7 +671,7 @@ namespace KPA1500_Remote
                     break;
 
                 case "Power":
-                    if (this.MiniVerticalShowing) f.SetMeter(e.Item, e.Data);
+                    if (this.MiniVerticalShowing) _formMiniVertical.SetMeter(e.Item, e.Data);
                     if (e.Data != "000")
                     {
                         // Power is shown untrimmed, so "050" reads "Power: 050 W". The bar is
@@ -687,7 +687,7 @@ namespace KPA1500_Remote
                     break;
 
                 case "Temp":
-                    if (this.MiniVerticalShowing) f.SetMeter(e.Item, e.Data);
+                    if (this.MiniVerticalShowing) _formMiniVertical.SetMeter(e.Item, e.Data);
                     // An all-zero temperature trims to nothing, leaving only " C" after the label
                     // text.
                     string _attmetrstring = e.Data.TrimStart(new char[] { '0' }) + " C";
@@ -707,7 +707,7 @@ namespace KPA1500_Remote
                         if (val == 10)
                             val = 3;
                         SetValue(progressBarAmpSWR, val);
-                        if (this.MiniVerticalShowing) f.SetMeter(e.Item, val.ToString());
+                        if (this.MiniVerticalShowing) _formMiniVertical.SetMeter(e.Item, val.ToString());
 
                     }
                     catch (Exception)
@@ -779,7 +779,7 @@ namespace KPA1500_Remote
                     SetIndex(comboBoxAmpBand, GetIndexFromString(comboBoxAmpBand, e.Data));
                     comboBoxAmpBand.SelectedIndexChanged += this.comboBoxAmpBand_SelectedIndexChanged;
 
-                    if(this.MiniVerticalShowing) f.SetDropDown(e.Item, e.Data);
+                    if(this.MiniVerticalShowing) _formMiniVertical.SetDropDown(e.Item, e.Data);
 
                    
                     break;
@@ -813,7 +813,7 @@ namespace KPA1500_Remote
                     {
                         SetText(checkBoxAmpOperate, "Operate");
                     }
-                    if (this.MiniVerticalShowing) f.SetButton(e.Item, e.Data);
+                    if (this.MiniVerticalShowing) _formMiniVertical.SetButton(e.Item, e.Data);
                     break;
 
                 case "STBY":
@@ -823,37 +823,37 @@ namespace KPA1500_Remote
                         SetText(checkBoxAmpOperate, "Operate");
                     else
                         SetText(checkBoxAmpOperate, "Standby");
-                    if (this.MiniVerticalShowing) f.SetButton(e.Item, e.Data);
+                    if (this.MiniVerticalShowing) _formMiniVertical.SetButton(e.Item, e.Data);
                     break;
 
                 case "ANT1":
                     SetChecked(radioButtonAnt1, RCF.Numeric.ToBool(e.Data));
-                    if (this.MiniVerticalShowing) f.SetButton(e.Item, e.Data);
+                    if (this.MiniVerticalShowing) _formMiniVertical.SetButton(e.Item, e.Data);
                     break;
 
                 case "ANT2":
                     SetChecked(radioButtonAnt2, RCF.Numeric.ToBool(e.Data));
-                    if (this.MiniVerticalShowing) f.SetButton(e.Item, e.Data);
+                    if (this.MiniVerticalShowing) _formMiniVertical.SetButton(e.Item, e.Data);
                     break;
 
                 case "TUNE":
                     SetChecked(checkBoxTune, RCF.Numeric.ToBool(e.Data));
-                    if (this.MiniVerticalShowing) f.SetButton(e.Item, e.Data);
+                    if (this.MiniVerticalShowing) _formMiniVertical.SetButton(e.Item, e.Data);
                     break;
 
                 case "BYP":
                     SetChecked(checkBoxATUByp, RCF.Numeric.ToBool(e.Data));
-                    if (this.MiniVerticalShowing) f.SetButton(e.Item, e.Data);
+                    if (this.MiniVerticalShowing) _formMiniVertical.SetButton(e.Item, e.Data);
                     break;
 
                 case "ATU":
                     SetChecked(checkBoxATU, RCF.Numeric.ToBool(e.Data));
-                    if (this.MiniVerticalShowing) f.SetButton(e.Item, e.Data);
+                    if (this.MiniVerticalShowing) _formMiniVertical.SetButton(e.Item, e.Data);
                     break;
 
                 case "PWR":
                     SetChecked(checkBoxPWR, RCF.Numeric.ToBool(e.Data));
-                    if (this.MiniVerticalShowing) f.SetButton(e.Item, e.Data);
+                    if (this.MiniVerticalShowing) _formMiniVertical.SetButton(e.Item, e.Data);
                     break;
                     
                 case "Banner":
@@ -869,7 +869,7 @@ namespace KPA1500_Remote
 
                 case "AttReason":
                     SetText(statusStrip1, toolStripStatusLabelAttReason, e.Data);
-                    if (this.MiniVerticalShowing) f.SetButton(e.Item, e.Data);
+                    if (this.MiniVerticalShowing) _formMiniVertical.SetButton(e.Item, e.Data);
                     break;
 
                 case "FANSPEED":
@@ -903,7 +903,7 @@ namespace KPA1500_Remote
         private void _amp_Fault(object sender, ItemDataEventArgs e)
         {
 
-            if (this.MiniVerticalShowing) f?.SetFault(sender, e);
+            if (this.MiniVerticalShowing) _formMiniVertical?.SetFault(sender, e);
 
             // The checks run in order and are case-sensitive: "AMP ON" first, then off, tuning or
             // need, then "hard", then "soft". Text that matches none keeps the previous colour and
@@ -1744,7 +1744,7 @@ namespace KPA1500_Remote
 
                 // The mini vertical form is told about the disconnect even when it is hidden. It
                 // is created in MainForm_Load, so it exists by the time any connection can end.
-                f.SetFault(new object(), e1);
+                _formMiniVertical.SetFault(new object(), e1);
                 panelControls.Enabled = false;
               
 
@@ -2104,20 +2104,20 @@ namespace KPA1500_Remote
 
         #region MiniVertical GUI
 
-        private FormMiniVertical f;
+        private FormMiniVertical _formMiniVertical;
 
         private void MainForm_Load(object sender, EventArgs e)
         {
             SetWindowPos();
             // SetWindowPos runs before the form first appears, so a saved position is used from
             // the start.
-            f = new FormMiniVertical(this);
+            _formMiniVertical = new FormMiniVertical(this);
            // The mini vertical form is created and shown once, then hidden, so it exists before
            // any amplifier event arrives. With this flag set, every meter, button and fault update
            // is forwarded to it from here on, whether it is visible or not.
            MiniVerticalShowing = true;
-            f.Show(this);
-            f.Visible = false;
+            _formMiniVertical.Show(this);
+            _formMiniVertical.Visible = false;
 
             Microsoft.Win32.RegistryKey regKey;
             regKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\KPA1500");
@@ -2144,7 +2144,7 @@ namespace KPA1500_Remote
             this.Visible = false;
 
             MiniVerticalShowing = true;
-            f.Visible = true;
+            _formMiniVertical.Visible = true;
         }
 
 
