@@ -717,7 +717,7 @@ namespace KPA1500_Remote
             this.toolStripButtonHost.Size = new System.Drawing.Size(80, 22);
             this.toolStripButtonHost.Text = "Host Remote";
             this.toolStripButtonHost.ToolTipText = "Setup Hosting (Server)";
-            this.toolStripButtonHost.Click += new System.EventHandler(this.hostARemoteKPA500ToolStripMenuItem_Click);
+            this.toolStripButtonHost.Click += new System.EventHandler(this.toolStripButtonHost_Click);
             // 
             // toolStripButtonConnect
             // 
@@ -728,7 +728,7 @@ namespace KPA1500_Remote
             this.toolStripButtonConnect.Size = new System.Drawing.Size(100, 22);
             this.toolStripButtonConnect.Text = "Connect Remote";
             this.toolStripButtonConnect.ToolTipText = "Connect to Remote Host (Client)";
-            this.toolStripButtonConnect.Click += new System.EventHandler(this.connectToRemoteKPA500ToolStripMenuItem_Click);
+            this.toolStripButtonConnect.Click += new System.EventHandler(this.toolStripButtonConnect_Click);
             // 
             // toolStripSeparator1
             // 
@@ -743,7 +743,7 @@ namespace KPA1500_Remote
             this.toolStripButtonDisconnect.Name = "toolStripButtonDisconnect";
             this.toolStripButtonDisconnect.Size = new System.Drawing.Size(70, 22);
             this.toolStripButtonDisconnect.Text = "Disconnect";
-            this.toolStripButtonDisconnect.Click += new System.EventHandler(this.disconnectToolStripMenuItem_Click);
+            this.toolStripButtonDisconnect.Click += new System.EventHandler(this.toolStripButtonDisconnect_Click);
             // 
             // toolStripSeparator2
             // 

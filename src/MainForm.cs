@@ -416,7 +416,7 @@ namespace KPA1500_Remote
         /// Client mode is refused while a server or another client exists, so at most one of _amp
         /// or _ampClient is active.
         /// </summary>
-        private void connectToRemoteKPA500ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void toolStripButtonConnect_Click(object sender, EventArgs e)
         {
 
             if (_ampClient != null)
@@ -482,7 +482,7 @@ namespace KPA1500_Remote
                         // The disconnect handler disposes the half-built client, resets the GUI
                         // and restores the cursor, which is why this branch does not reset it
                         // itself.
-                        disconnectToolStripMenuItem_Click(sender, e);
+                        toolStripButtonDisconnect_Click(sender, e);
                         ShowErrorMessageBox("Connection Error",
                             "Unable to connect to remote server @ " + dlg.Host);
 
@@ -517,7 +517,7 @@ namespace KPA1500_Remote
             ShowErrorMessageBox("Invalid Login", e.Data);
         }
 
-        private void hostARemoteKPA500ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void toolStripButtonHost_Click(object sender, EventArgs e)
         {
             if (_ampClient != null)
             {
@@ -967,7 +967,7 @@ namespace KPA1500_Remote
             if (this.InvokeRequired)
                 this.BeginInvoke(new ObjectEventArgsParameterDelegate(_amp_Disconnected), new object[] { sender, e });
             else
-                disconnectToolStripMenuItem_Click(sender, e);
+                toolStripButtonDisconnect_Click(sender, e);
         }
 
         private void _amp_Connected(object sender, EventArgs e)
@@ -1675,7 +1675,7 @@ namespace KPA1500_Remote
 
         #region Client and Server Disconnect
 
-        private void disconnectToolStripMenuItem_Click(object sender, EventArgs e)
+        private void toolStripButtonDisconnect_Click(object sender, EventArgs e)
         {
             this.Cursor = Cursors.WaitCursor;
 

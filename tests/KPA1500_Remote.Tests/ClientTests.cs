@@ -61,9 +61,9 @@ namespace KPA1500_Remote.Tests
                 MainForm client = h.Client("admin", "admin");
 
                 // the toolbar disables these buttons, so their handlers are called as a click would
-                Handler(client, "connectToRemoteKPA500ToolStripMenuItem_Click");
-                Handler(client, "hostARemoteKPA500ToolStripMenuItem_Click");
-                Handler(host, "hostARemoteKPA500ToolStripMenuItem_Click");
+                Handler(client, "toolStripButtonConnect_Click");
+                Handler(client, "toolStripButtonHost_Click");
+                Handler(host, "toolStripButtonHost_Click");
                 Handler(host, "toolStripDirectConnect_Click");
                 Assert.Equal(new[] { "Error: Client already connected.", "Error: Client already connected.", "Error: Server already running.", "Error: Amplifier already Conncected." },
                     h.Boxes.FindAll(b => b.StartsWith("Error")).ToArray());
