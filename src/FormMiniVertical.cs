@@ -38,13 +38,13 @@ namespace KPA1500_Remote
         private System.Windows.Forms.TextBox textBoxFaults;
         private System.Windows.Forms.CheckBox checkBoxTune;
         private System.Windows.Forms.CheckBox checkBoxPwr;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button buttonClearFaults;
         private System.Windows.Forms.Label labelLastAtt;
         private System.Windows.Forms.Timer timerBlinkFault;
-        private System.Windows.Forms.CheckBox checkBox1;
+        private System.Windows.Forms.CheckBox checkBoxOnTop;
         private System.Windows.Forms.Label LabelTemp;
-        private System.Windows.Forms.Button button2;
-        private System.Windows.Forms.Button button3;
+        private System.Windows.Forms.Button buttonPF1;
+        private System.Windows.Forms.Button buttonPF2;
         private System.ComponentModel.IContainer components = null;
 
         /// <summary>
@@ -401,7 +401,7 @@ namespace KPA1500_Remote
             _mainForm.checkBoxPWR_CheckedChanged(sender, e);
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonClearFaults_Click(object sender, EventArgs e)
         {
             _mainForm?.buttonAmpClearFaults_Click(sender, e);
         }
@@ -410,11 +410,11 @@ namespace KPA1500_Remote
         /// SetValue stores the bool as the text "True" or "False". FormMiniVertical_VisibleChanged
         /// reads it back with Convert.ToBoolean.
         /// </summary>
-        private void checkBox1_Click(object sender, EventArgs e)
+        private void checkBoxOnTop_Click(object sender, EventArgs e)
         {
-            this.TopMost = checkBox1.Checked;
+            this.TopMost = checkBoxOnTop.Checked;
             RegistryKey reg = Registry.CurrentUser.CreateSubKey("SOFTWARE\\KPA1500");
-            reg.SetValue("TopMostMiniVert", checkBox1.Checked);
+            reg.SetValue("TopMostMiniVert", checkBoxOnTop.Checked);
             reg.Close();
         }
 
@@ -428,25 +428,25 @@ namespace KPA1500_Remote
                 if (reg != null)
                 {
                     TopMost = Convert.ToBoolean(reg.GetValue("TopMostMiniVert", "False"));
-                    checkBox1.Checked = TopMost;
+                    checkBoxOnTop.Checked = TopMost;
                     reg.Close();
                 }
                 else
                 {
                     TopMost = false;
-                    checkBox1.Checked = TopMost;
+                    checkBoxOnTop.Checked = TopMost;
                 }
             }
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void buttonPF1_Click(object sender, EventArgs e)
         {
-            _mainForm?.button1_Click(sender, e);
+            _mainForm?.ButtonPF1_Click(sender, e);
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void buttonPF2_Click(object sender, EventArgs e)
         {
-            _mainForm?.button2_Click(sender, e);
+            _mainForm?.ButtonPF2_Click(sender, e);
         }
 
         protected override void Dispose(bool disposing)
@@ -486,13 +486,13 @@ namespace KPA1500_Remote
             this.comboBoxBand = new System.Windows.Forms.ComboBox();
             this.textBoxFaults = new System.Windows.Forms.TextBox();
             this.checkBoxPwr = new System.Windows.Forms.CheckBox();
-            this.button1 = new System.Windows.Forms.Button();
+            this.buttonClearFaults = new System.Windows.Forms.Button();
             this.labelLastAtt = new System.Windows.Forms.Label();
             this.timerBlinkFault = new System.Windows.Forms.Timer(this.components);
-            this.checkBox1 = new System.Windows.Forms.CheckBox();
+            this.checkBoxOnTop = new System.Windows.Forms.CheckBox();
             this.LabelTemp = new System.Windows.Forms.Label();
-            this.button2 = new System.Windows.Forms.Button();
-            this.button3 = new System.Windows.Forms.Button();
+            this.buttonPF1 = new System.Windows.Forms.Button();
+            this.buttonPF2 = new System.Windows.Forms.Button();
             this.panelPwr.SuspendLayout();
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
@@ -818,16 +818,16 @@ namespace KPA1500_Remote
             this.checkBoxPwr.UseVisualStyleBackColor = true;
             this.checkBoxPwr.CheckedChanged += new System.EventHandler(this.checkBoxPwr_CheckedChanged);
             // 
-            // button1
+            // buttonClearFaults
             // 
-            this.button1.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.button1.Location = new System.Drawing.Point(-1, 451);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(137, 27);
-            this.button1.TabIndex = 14;
-            this.button1.Text = "Clear Faults";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.buttonClearFaults.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.buttonClearFaults.Location = new System.Drawing.Point(-1, 451);
+            this.buttonClearFaults.Name = "buttonClearFaults";
+            this.buttonClearFaults.Size = new System.Drawing.Size(137, 27);
+            this.buttonClearFaults.TabIndex = 14;
+            this.buttonClearFaults.Text = "Clear Faults";
+            this.buttonClearFaults.UseVisualStyleBackColor = true;
+            this.buttonClearFaults.Click += new System.EventHandler(this.buttonClearFaults_Click);
             // 
             // labelLastAtt
             // 
@@ -845,16 +845,16 @@ namespace KPA1500_Remote
             this.timerBlinkFault.Interval = 500;
             this.timerBlinkFault.Tick += new System.EventHandler(this.timerBlinkFault_Tick);
             // 
-            // checkBox1
+            // checkBoxOnTop
             // 
-            this.checkBox1.AutoSize = true;
-            this.checkBox1.Location = new System.Drawing.Point(7, 527);
-            this.checkBox1.Name = "checkBox1";
-            this.checkBox1.Size = new System.Drawing.Size(62, 17);
-            this.checkBox1.TabIndex = 17;
-            this.checkBox1.Text = "On Top";
-            this.checkBox1.UseVisualStyleBackColor = true;
-            this.checkBox1.Click += new System.EventHandler(this.checkBox1_Click);
+            this.checkBoxOnTop.AutoSize = true;
+            this.checkBoxOnTop.Location = new System.Drawing.Point(7, 527);
+            this.checkBoxOnTop.Name = "checkBoxOnTop";
+            this.checkBoxOnTop.Size = new System.Drawing.Size(62, 17);
+            this.checkBoxOnTop.TabIndex = 17;
+            this.checkBoxOnTop.Text = "On Top";
+            this.checkBoxOnTop.UseVisualStyleBackColor = true;
+            this.checkBoxOnTop.Click += new System.EventHandler(this.checkBoxOnTop_Click);
             // 
             // LabelTemp
             // 
@@ -868,37 +868,37 @@ namespace KPA1500_Remote
             this.LabelTemp.Text = "000 C";
             this.LabelTemp.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
-            // button2
+            // buttonPF1
             // 
-            this.button2.Location = new System.Drawing.Point(8, 423);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(60, 23);
-            this.button2.TabIndex = 19;
-            this.button2.Text = "PF1";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.buttonPF1.Location = new System.Drawing.Point(8, 423);
+            this.buttonPF1.Name = "buttonPF1";
+            this.buttonPF1.Size = new System.Drawing.Size(60, 23);
+            this.buttonPF1.TabIndex = 19;
+            this.buttonPF1.Text = "PF1";
+            this.buttonPF1.UseVisualStyleBackColor = true;
+            this.buttonPF1.Click += new System.EventHandler(this.buttonPF1_Click);
             // 
-            // button3
+            // buttonPF2
             // 
-            this.button3.Location = new System.Drawing.Point(69, 423);
-            this.button3.Name = "button3";
-            this.button3.Size = new System.Drawing.Size(56, 23);
-            this.button3.TabIndex = 20;
-            this.button3.Text = "PF2";
-            this.button3.UseVisualStyleBackColor = true;
-            this.button3.Click += new System.EventHandler(this.button3_Click);
+            this.buttonPF2.Location = new System.Drawing.Point(69, 423);
+            this.buttonPF2.Name = "buttonPF2";
+            this.buttonPF2.Size = new System.Drawing.Size(56, 23);
+            this.buttonPF2.TabIndex = 20;
+            this.buttonPF2.Text = "PF2";
+            this.buttonPF2.UseVisualStyleBackColor = true;
+            this.buttonPF2.Click += new System.EventHandler(this.buttonPF2_Click);
             // 
             // FormMiniVertical
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(137, 550);
-            this.Controls.Add(this.button3);
-            this.Controls.Add(this.button2);
+            this.Controls.Add(this.buttonPF2);
+            this.Controls.Add(this.buttonPF1);
             this.Controls.Add(this.LabelTemp);
-            this.Controls.Add(this.checkBox1);
+            this.Controls.Add(this.checkBoxOnTop);
             this.Controls.Add(this.labelLastAtt);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.buttonClearFaults);
             this.Controls.Add(this.checkBoxPwr);
             this.Controls.Add(this.textBoxFaults);
             this.Controls.Add(this.comboBoxBand);

@@ -48,7 +48,7 @@ namespace KPA1500_Remote
             this.panelFaults = new System.Windows.Forms.Panel();
             this.textBoxAmpFaults = new System.Windows.Forms.TextBox();
             this.buttonAmpClearFaults = new System.Windows.Forms.Button();
-            this.checkBox1 = new System.Windows.Forms.CheckBox();
+            this.checkBoxOnTop = new System.Windows.Forms.CheckBox();
             this.panelFAN = new System.Windows.Forms.Panel();
             this.trackBarAmpFanSpeed = new System.Windows.Forms.TrackBar();
             this.labelAmpFanSpeed = new System.Windows.Forms.Label();
@@ -95,7 +95,7 @@ namespace KPA1500_Remote
             this.toolStripStatusLabel4 = new System.Windows.Forms.ToolStripStatusLabel();
             this.toolStripStatusLabelFanSpeed = new System.Windows.Forms.ToolStripStatusLabel();
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
-            this.toolStripStatusLabel3 = new System.Windows.Forms.ToolStripStatusLabel();
+            this.toolStripStatusLabelBanner = new System.Windows.Forms.ToolStripStatusLabel();
             this.toolStripStatusLabel5 = new System.Windows.Forms.ToolStripStatusLabel();
             this.panelControls.SuspendLayout();
             this.panelTUNER.SuspendLayout();
@@ -194,7 +194,7 @@ namespace KPA1500_Remote
             this.ButtonPF1.TabIndex = 16;
             this.ButtonPF1.Text = "PF1";
             this.ButtonPF1.UseVisualStyleBackColor = true;
-            this.ButtonPF1.Click += new System.EventHandler(this.button1_Click);
+            this.ButtonPF1.Click += new System.EventHandler(this.ButtonPF1_Click);
             // 
             // ButtonPF2
             // 
@@ -205,7 +205,7 @@ namespace KPA1500_Remote
             this.ButtonPF2.TabIndex = 16;
             this.ButtonPF2.Text = "PF2";
             this.ButtonPF2.UseVisualStyleBackColor = true;
-            this.ButtonPF2.Click += new System.EventHandler(this.button2_Click);
+            this.ButtonPF2.Click += new System.EventHandler(this.ButtonPF2_Click);
             // 
             // panel7
             // 
@@ -298,7 +298,7 @@ namespace KPA1500_Remote
             this.panelFaults.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.panelFaults.Controls.Add(this.textBoxAmpFaults);
             this.panelFaults.Controls.Add(this.buttonAmpClearFaults);
-            this.panelFaults.Controls.Add(this.checkBox1);
+            this.panelFaults.Controls.Add(this.checkBoxOnTop);
             this.panelFaults.Dock = System.Windows.Forms.DockStyle.Top;
             this.panelFaults.Location = new System.Drawing.Point(5, 223);
             this.panelFaults.Name = "panelFaults";
@@ -332,18 +332,18 @@ namespace KPA1500_Remote
             this.buttonAmpClearFaults.UseVisualStyleBackColor = true;
             this.buttonAmpClearFaults.Click += new System.EventHandler(this.buttonAmpClearFaults_Click);
             // 
-            // checkBox1
+            // checkBoxOnTop
             // 
-            this.checkBox1.AutoSize = true;
-            this.checkBox1.Dock = System.Windows.Forms.DockStyle.Left;
-            this.checkBox1.Location = new System.Drawing.Point(0, 0);
-            this.checkBox1.Name = "checkBox1";
-            this.checkBox1.Padding = new System.Windows.Forms.Padding(5, 0, 0, 0);
-            this.checkBox1.Size = new System.Drawing.Size(67, 32);
-            this.checkBox1.TabIndex = 3;
-            this.checkBox1.Text = "On Top";
-            this.checkBox1.UseVisualStyleBackColor = true;
-            this.checkBox1.Click += new System.EventHandler(this.checkBox1_Clicked);
+            this.checkBoxOnTop.AutoSize = true;
+            this.checkBoxOnTop.Dock = System.Windows.Forms.DockStyle.Left;
+            this.checkBoxOnTop.Location = new System.Drawing.Point(0, 0);
+            this.checkBoxOnTop.Name = "checkBoxOnTop";
+            this.checkBoxOnTop.Padding = new System.Windows.Forms.Padding(5, 0, 0, 0);
+            this.checkBoxOnTop.Size = new System.Drawing.Size(67, 32);
+            this.checkBoxOnTop.TabIndex = 3;
+            this.checkBoxOnTop.Text = "On Top";
+            this.checkBoxOnTop.UseVisualStyleBackColor = true;
+            this.checkBoxOnTop.Click += new System.EventHandler(this.checkBoxOnTop_Clicked);
             // 
             // panelFAN
             // 
@@ -845,7 +845,7 @@ namespace KPA1500_Remote
             // 
             this.statusStrip1.Font = new System.Drawing.Font("Segoe UI", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripStatusLabel3,
+            this.toolStripStatusLabelBanner,
             this.toolStripStatusLabel1,
             this.toolStripStatusLabelMaxPwr,
             this.toolStripStatusLabel2,
@@ -860,13 +860,13 @@ namespace KPA1500_Remote
             this.statusStrip1.TabIndex = 40;
             this.statusStrip1.Text = "statusStrip1";
             // 
-            // toolStripStatusLabel3
+            // toolStripStatusLabelBanner
             // 
-            this.toolStripStatusLabel3.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.toolStripStatusLabel3.Name = "toolStripStatusLabel3";
-            this.toolStripStatusLabel3.Size = new System.Drawing.Size(65, 17);
-            this.toolStripStatusLabel3.Text = "DRALAREL";
-            this.toolStripStatusLabel3.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.toolStripStatusLabelBanner.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.toolStripStatusLabelBanner.Name = "toolStripStatusLabelBanner";
+            this.toolStripStatusLabelBanner.Size = new System.Drawing.Size(65, 17);
+            this.toolStripStatusLabelBanner.Text = "DRALAREL";
+            this.toolStripStatusLabelBanner.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // toolStripStatusLabel5
             // 
@@ -994,10 +994,10 @@ namespace KPA1500_Remote
         private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel4;
         private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelFanSpeed;
         private System.Windows.Forms.StatusStrip statusStrip1;
-        private System.Windows.Forms.CheckBox checkBox1;
+        private System.Windows.Forms.CheckBox checkBoxOnTop;
         private System.Windows.Forms.Button ButtonPF1;
         private System.Windows.Forms.Button ButtonPF2;
-        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel3;
+        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelBanner;
         private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel5;
     }
 }

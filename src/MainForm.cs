@@ -857,7 +857,7 @@ namespace KPA1500_Remote
                     break;
                     
                 case "Banner":
-                    SetText(statusStrip1, toolStripStatusLabel3, e.Data.Trim(new char[] { ' ' }));
+                    SetText(statusStrip1, toolStripStatusLabelBanner, e.Data.Trim(new char[] { ' ' }));
                     break;
 
               
@@ -1876,7 +1876,7 @@ namespace KPA1500_Remote
                     // In normal mode a missing TopMostMain value means on top. MainForm_Load reads
                     // the same value with a default of off.
                     TopMost = Convert.ToBoolean(regKey3.GetValue("TopMostMain", "True"));
-                    checkBox1.Checked = TopMost;
+                    checkBoxOnTop.Checked = TopMost;
                     regKey3.Close();
 
                     break;
@@ -1943,7 +1943,7 @@ namespace KPA1500_Remote
                     Microsoft.Win32.RegistryKey regKey2;
                     regKey2 = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\KPA1500");
                     TopMost = Convert.ToBoolean(regKey2.GetValue("TopMostMiniHorz", "True"));
-                    checkBox1.Checked = TopMost;
+                    checkBoxOnTop.Checked = TopMost;
                     regKey2.Close();
 
                     break;
@@ -2125,13 +2125,13 @@ namespace KPA1500_Remote
             if (regKey != null)
             {
                 TopMost = Convert.ToBoolean(regKey.GetValue("TopMostMain", "False"));
-                checkBox1.Checked = TopMost;
+                checkBoxOnTop.Checked = TopMost;
                 regKey.Close();
             }
             else
             {
                 TopMost = false;
-                checkBox1.Checked = TopMost;
+                checkBoxOnTop.Checked = TopMost;
             }
         }
 
@@ -2148,14 +2148,14 @@ namespace KPA1500_Remote
         }
 
 
-        private void checkBox1_Clicked(object sender, EventArgs e)
+        private void checkBoxOnTop_Clicked(object sender, EventArgs e)
         {
-            TopMost = checkBox1.Checked;
+            TopMost = checkBoxOnTop.Checked;
             Microsoft.Win32.RegistryKey regKey;
             regKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("SOFTWARE\\KPA1500");
             // Each layout keeps its own on-top setting: TopMostMiniHorz while mini is showing,
             // TopMostMain otherwise.
-            regKey.SetValue((MiniShowing) ? "TopMostMiniHorz" : "TopMostMain", checkBox1.Checked.ToString());
+            regKey.SetValue((MiniShowing) ? "TopMostMiniHorz" : "TopMostMain", checkBoxOnTop.Checked.ToString());
             regKey.Close();
         }
 
@@ -2165,11 +2165,11 @@ namespace KPA1500_Remote
         /// </summary>
         private void MainForm_VisibleChanged(object sender, EventArgs e)
         {
-            TopMost = checkBox1.Checked;
+            TopMost = checkBoxOnTop.Checked;
         }
 
         // Send PF1 Command
-        public void button1_Click(object sender, EventArgs e)
+        public void ButtonPF1_Click(object sender, EventArgs e)
         {
 
             // PF1 and PF2 carry an empty value, unlike the "1" sent for CLEAR.
@@ -2191,7 +2191,7 @@ namespace KPA1500_Remote
         }
 
         // Send PF2 Command
-        public void button2_Click(object sender, EventArgs e)
+        public void ButtonPF2_Click(object sender, EventArgs e)
         {
            
             if (sender is Button && !_ignoreGuiEvents)

@@ -38,7 +38,7 @@ namespace KPA1500_Remote.Tests
                 Assert.True(ClosesOnShutdown(form));
 
                 form.Location = new Point(100, 120);
-                CheckBox onTop = Harness.Find<CheckBox>(form, "checkBox1");
+                CheckBox onTop = Harness.Find<CheckBox>(form, "checkBoxOnTop");
                 onTop.Checked = !onTop.Checked;
                 Harness.Click(onTop);
                 Assert.Equal(onTop.Checked.ToString(), Saved("TopMostMiniHorz"));
@@ -82,9 +82,9 @@ namespace KPA1500_Remote.Tests
                 Assert.True(h.AmpHas("AN", "1"));
                 Harness.Click(Harness.Find<CheckBox>(mini, "checkBoxAtuByp"));
                 Assert.True(h.AmpHas("AI", "0"));
-                Harness.Find<Button>(mini, "button1").PerformClick();
+                Harness.Find<Button>(mini, "buttonClearFaults").PerformClick();
                 Assert.True(h.AmpHas("FL", "00"));
-                Harness.Find<Button>(mini, "button2").PerformClick();
+                Harness.Find<Button>(mini, "buttonPF1").PerformClick();
                 Assert.True(Harness.WaitFor(() => h.Sets("^PF1;") == 1));
                 Harness.Click(Harness.Find<CheckBox>(mini, "checkBoxPwr"));
                 Assert.True(h.AmpHas("ON", "0"));
