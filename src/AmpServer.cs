@@ -151,8 +151,8 @@ namespace KPA1500_Remote
 			{
 				while (client.TcpClient.Available > 0)
 				{
-					int num = stream.ReadTo(ref _buffer, '\n', 1000);
-					ProcessClientData(client, Encoding.ASCII.GetString(_buffer, 0, num).TrimEnd('\n').TrimEnd('\r'));
+					int length = stream.ReadTo(ref _buffer, '\n', 1000);
+					ProcessClientData(client, Encoding.ASCII.GetString(_buffer, 0, length).TrimEnd('\n').TrimEnd('\r'));
 				}
 			}
 		}

@@ -658,8 +658,8 @@ namespace KPA1500_Remote
                             // Leading zeros are trimmed for the label, so "012" shows as "12 A"
                             // while the bar gets 12. Only the exact string "000" takes the zero
                             // branch.
-                            string temp = e.Data.TrimStart(new char[] { '0' }) + " A";
-                            SetText(labelAmpCurrent, "Current: " + temp);
+                            string currentText = e.Data.TrimStart(new char[] { '0' }) + " A";
+                            SetText(labelAmpCurrent, "Current: " + currentText);
                             SetValue(progressBarAmpCurrent, RCF.Numeric.ToInt(e.Data));
                         }
                         catch (Exception) { }
@@ -690,8 +690,8 @@ namespace KPA1500_Remote
                     if (this.MiniVerticalShowing) _formMiniVertical.SetMeter(e.Item, e.Data);
                     // An all-zero temperature trims to nothing, leaving only " C" after the label
                     // text.
-                    string _attmetrstring = e.Data.TrimStart(new char[] { '0' }) + " C";
-                    SetText(labelAmpTemp, "Temp: " + _attmetrstring);
+                    string tempText = e.Data.TrimStart(new char[] { '0' }) + " C";
+                    SetText(labelAmpTemp, "Temp: " + tempText);
                     SetValue(progressBarAmpTemp, RCF.Numeric.ToInt(e.Data));
                     break;
 
@@ -719,11 +719,11 @@ namespace KPA1500_Remote
                 case "Voltage":
                     // The amplifier sends voltage in tenths without a decimal point. "535" becomes
                     // "53.5 V" and fills 535 of the bar's 999 maximum.
-                    string temp1 = e.Data.Insert((e.Data.Length - 1), ".") + " V";
+                    string voltageText = e.Data.Insert((e.Data.Length - 1), ".") + " V";
                     // A one-digit value such as "5" becomes ".5", so a leading zero is added to
                     // give "0.5 V".
-                    if (temp1.StartsWith(".")) temp1 = "0" + temp1;
-                    SetText(labelAmpVoltage, "Voltage: " + temp1);
+                    if (voltageText.StartsWith(".")) voltageText = "0" + voltageText;
+                    SetText(labelAmpVoltage, "Voltage: " + voltageText);
                     SetValue(progressBarAmpVoltage, RCF.Numeric.ToInt(e.Data));
                     break;
             }
@@ -1082,12 +1082,12 @@ namespace KPA1500_Remote
             }
         }
 
-        private delegate void StausStripParameterDelegateLabel(StatusStrip obj, ToolStripLabel obj1, string data);
+        private delegate void StatusStripParameterDelegateLabel(StatusStrip obj, ToolStripLabel obj1, string data);
         private void SetText(StatusStrip _obj, ToolStripLabel _obj1 ,string data)
         {
             if (_obj.InvokeRequired)
             {
-                _obj.Invoke(new StausStripParameterDelegateLabel(SetText), new object[] { _obj,_obj1, data });
+                _obj.Invoke(new StatusStripParameterDelegateLabel(SetText), new object[] { _obj,_obj1, data });
             }
             else
             {
@@ -1095,12 +1095,12 @@ namespace KPA1500_Remote
             }
         }
 
-        private delegate void StausStripParameterDelegateLabelBackColor(StatusStrip obj, ToolStripLabel obj1, Color data);
+        private delegate void StatusStripParameterDelegateLabelBackColor(StatusStrip obj, ToolStripLabel obj1, Color data);
         private void SetBackColor(StatusStrip _obj, ToolStripLabel _obj1, Color data)
         {
             if (_obj.InvokeRequired)
             {
-                _obj.Invoke(new StausStripParameterDelegateLabelBackColor(SetBackColor), new object[] { _obj, _obj1, data });
+                _obj.Invoke(new StatusStripParameterDelegateLabelBackColor(SetBackColor), new object[] { _obj, _obj1, data });
             }
             else
             {
