@@ -165,11 +165,11 @@ namespace KPA1500_Remote
 					}
 					else if (this.Available > 0)
 					{
-						bufferLength = networkReader.ReadTo(ref bufferArray, (char)10, 5000);
+						bufferLength = networkReader.ReadTo(ref bufferArray, '\n', 5000);
 						if (bufferLength > 0)
 						{
 							keepAliveTimer.Restart();
-							ProcessReadData(this, networkReader, Encoding.UTF8.GetString(bufferArray, 0, bufferLength).TrimEnd((char)10).TrimEnd((char)13));
+							ProcessReadData(this, networkReader, Encoding.UTF8.GetString(bufferArray, 0, bufferLength).TrimEnd('\n').TrimEnd('\r'));
 						}
 					}
 					else
@@ -179,8 +179,8 @@ namespace KPA1500_Remote
 							keepAliveTimer.Restart();
 							try
 							{
-								byte[] nullbuffer = new byte[] { 10 };
-								this.GetStream().Write(nullbuffer, 0, nullbuffer.Length);
+								byte[] heartbeat = new byte[] { (byte)'\n' };
+								this.GetStream().Write(heartbeat, 0, heartbeat.Length);
 								Console.WriteLine("Client sending heartbeat");
 							}
 							catch (Exception)
