@@ -613,7 +613,7 @@ namespace KPA1500_Remote
             // UserWasConnected is set in UserIn and nothing here clears it.
             if (this.UserWasConnected)
             {
-                Console.WriteLine("Number of Clients: " + this._ampServer.Connected.ToString());
+                Console.WriteLine("Number of Clients: " + this._ampServer.ClientCount.ToString());
 
                 // A missing DetectConnectionLoss value counts as true, and PWR is sent as "0"
                 // whenever any user leaves, even if others are still connected. If the registry

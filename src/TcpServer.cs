@@ -80,7 +80,7 @@ namespace KPA1500_Remote
 		public TimeSpan MaxConnectionTime
 		{ get; set; }
 
-		public int Connected
+		public int ClientCount
 		{
 			get
 			{
@@ -211,7 +211,7 @@ namespace KPA1500_Remote
 					if (client != null)
 					{
 						// drop connections beyond the max
-						if (Connected >= MaxConnections)
+						if (ClientCount >= MaxConnections)
 						{
 							client.Close();
 						}

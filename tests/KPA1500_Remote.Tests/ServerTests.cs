@@ -68,7 +68,7 @@ namespace KPA1500_Remote.Tests
                     using (Line first = new Line(h.ServerPort))
                     {
                         Stopwatch connected = Stopwatch.StartNew();
-                        Assert.True(Harness.WaitFor(() => server.Connected == 1));
+                        Assert.True(Harness.WaitFor(() => server.ClientCount == 1));
                         using (Line second = new Line(h.ServerPort))
                             Assert.True(second.Closed(900));
                         Assert.True(first.Closed());
@@ -80,7 +80,7 @@ namespace KPA1500_Remote.Tests
                     int port = Harness.FreePort();
                     Assert.True(server.Start(port));
                     using (Line again = new Line(port))
-                        Assert.True(Harness.WaitFor(() => server.Connected == 1));
+                        Assert.True(Harness.WaitFor(() => server.ClientCount == 1));
                 }
                 finally
                 {
@@ -105,17 +105,17 @@ namespace KPA1500_Remote.Tests
 
                     settings.SetValue("DetectConnectionLoss", "False");
                     new Line(h.ServerPort).Dispose();
-                    Assert.True(Harness.WaitFor(() => server.Connected == 0));
+                    Assert.True(Harness.WaitFor(() => server.ClientCount == 0));
                     Assert.False(Harness.WaitFor(() => h.Amp["ON"] == "0", 1000));
 
                     // a lost client is dropped, and with no setting the amp is powered off
                     settings.DeleteValue("DetectConnectionLoss");
                     using (Line lost = new Line(h.ServerPort))
                     {
-                        Assert.True(Harness.WaitFor(() => server.Connected == 1));
+                        Assert.True(Harness.WaitFor(() => server.ClientCount == 1));
                         lost.Client.Client.Close();
                     }
-                    Assert.True(Harness.WaitFor(() => server.Connected == 0));
+                    Assert.True(Harness.WaitFor(() => server.ClientCount == 0));
                     Assert.True(h.AmpHas("ON", "0"));
                 }
             }
