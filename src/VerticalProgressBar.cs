@@ -99,10 +99,10 @@ namespace KPA1500_Remote
 		{
 			base.OnResize(e);
 
-			int a = Vertical ? this.Height : this.Width;
-			int b = Vertical ? this.Width : this.Height;
+			int width = Vertical ? this.Height : this.Width;
+			int height = Vertical ? this.Width : this.Height;
 
-			if (a > 8 && b > 4)
+			if (width > 8 && height > 4)
 				InitOffscreenPainting();
 		}
 
