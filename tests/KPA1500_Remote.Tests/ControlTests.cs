@@ -75,7 +75,7 @@ namespace KPA1500_Remote.Tests
                 Harness.Click(Harness.Find<CheckBox>(form, "checkBoxAmpOperate"));
                 Harness.Find<RadioButton>(form, "radioButtonAnt2").PerformClick();
                 Harness.Find<Button>(form, "ButtonPF1").PerformClick();
-                Assert.False(Harness.WaitFor(() => h.AmpLog.ToString().Length > 0, 1000));
+                Assert.False(Harness.WaitFor(() => h.AmpText().Length > 0, 1000));
                 Assert.False(Harness.Find<RadioButton>(form, "radioButtonAnt2").Checked);
             }
         }

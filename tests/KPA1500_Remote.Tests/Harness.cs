@@ -171,10 +171,17 @@ namespace KPA1500_Remote.Tests
             return WaitFor(() => Amp[code] == value);
         }
 
+        // the amplifier's log so far, read under the lock its writer holds while it writes
+        public string AmpText()
+        {
+            lock (Amp.Log)
+                return AmpLog.ToString();
+        }
+
         // how many times the amplifier got the SET, counting the ones typed on its console
         public int Sets(string set)
         {
-            return AmpLog.ToString().Split(new[] { "SET " + set }, StringSplitOptions.None).Length - 1;
+            return AmpText().Split(new[] { "SET " + set }, StringSplitOptions.None).Length - 1;
         }
     }
 
